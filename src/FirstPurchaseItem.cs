@@ -60,7 +60,7 @@ public class FirstPurchaseItem : SDKComponent
         else
         {
             GDEDataExtensions.TryGetCustom<GDEUnLockItemData>(data.firstPurchaseUnlock, out this.sellPromotionInfoItem);
-            ToggleActive(this.promotionInfoRoot, true && isSelable);
+            ToggleActive(this.promotionInfoRoot, isSelable);
         }
 
         if (iconTypes.Count > 0)
