@@ -157,8 +157,7 @@ public class FirstPurchaseItem : SDKComponent
 
     public override void BuySucceeded()
     {
-        string msg = gameObject.name + "-> purchased";
-        Debug.Log(msg);
+        Debug.Log(gameObject.name + "-> purchased");
         // Grants the listed entry, even though billing used the linked entry's purchaseId.
         Main.SellUnlockItems(this.item);
         if (purchaseReward != null)
