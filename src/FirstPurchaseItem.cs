@@ -47,8 +47,8 @@ public class FirstPurchaseItem : SDKComponent
         }
 
         // A goodCount of zero means sold out. OnPurchase checks the same field.
-        bool isSelable = this.item.goodCount != 0;
-        SetAvailbale(isSelable);
+        bool isSellable = this.item.goodCount != 0;
+        SetAvailbale(isSellable);
 
         // With no link, the entry shows itself and the promotion block is hidden. With a link, the
         // linked entry is shown, and the block appears only while the offer can be sold.
@@ -60,7 +60,7 @@ public class FirstPurchaseItem : SDKComponent
         else
         {
             GDEDataExtensions.TryGetCustom<GDEUnLockItemData>(data.firstPurchaseUnlock, out this.sellPromotionInfoItem);
-            ToggleActive(this.promotionInfoRoot, isSelable);
+            ToggleActive(this.promotionInfoRoot, isSellable);
         }
 
         if (iconTypes.Count > 0)
